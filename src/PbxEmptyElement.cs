@@ -1,0 +1,6 @@
+/// <summary>
+/// Declares no members; instances carry no state.
+/// </summary>
+class PbxEmptyElement
+{
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+public class UITapjoyWall : MonoBehaviour {
+
+	CalneniaTapjoy tapjoy;
+
+	// Use this for initialization
+	void Start () {
+	
+		GameObject admobObj = GameObject.Find("calneniaTapjoy");
+		if (admobObj != null) {
+			tapjoy = admobObj.GetComponent<CalneniaTapjoy>();
+		}
+	}
+
+	void OnClick () {
+		StartCoroutine(OpenWall());
+	}
+
+	IEnumerator OpenWall () {
+		// After a short delay, the offer wall opens only if the Tapjoy object was found.
+		yield return new WaitForSeconds(0.1f);
+		if(tapjoy != null){
+			tapjoy.CalneniaShowOffers();
+		}
+	}
+}
