@@ -21,7 +21,6 @@ public static partial class Scenes
 
 	static partial void RegisterEventScenes();
 	static partial void RegisterFigureScenes();
-	static partial void HomeMain();
 	static partial void HomeGallery();
 	static partial void HomeFigures();
 
@@ -101,5 +100,128 @@ public static partial class Scenes
 		HomeMain();
 		HomeGallery();
 		HomeFigures();
+	}
+
+	/// <summary>The home screen: characters, start button, hearts, coins, shops, settings and the name window.</summary>
+	static void HomeMain()
+	{
+		GameObject stamina = GameObject.Find("CalneniaStaminaManager");
+		GameObject wipe = Obj("wipe_root_anim");
+		Anim(wipe, false, "wipe_in");
+
+		CalneniaHomeBba bba = Add<CalneniaHomeBba>(Obj("CalneniaHomeBba"));
+		string[] names = { "tiyo", "sayuri", "banri", "midori" };
+		bba.bbaStatus = new HomeBBAStatus[4];
+		for (int i = 0; i < 4; i++)
+		{
+			bba.bbaStatus[i] = new HomeBBAStatus { name = names[i], model = Obj("ba0" + (i + 1)) };
+		}
+		bba.nameLabel = Label("bbaName");
+		bba.heartGauge = Sprite("heartGauge");
+		bba.startButtonText = Sprite("startText", null, "btn_txt_hajimeru");
+		bba.midoriCaution = Obj("midoriCaution");
+
+		GameObject start = Obj("startButton");
+		Anim(start, false, "com_btn_on_alpha");
+		UIButtonEventStart eventStart = Add<UIButtonEventStart>(start);
+		eventStart.buttonObj = start;
+		eventStart.wipeObj = wipe;
+		bba.startButton = start;
+
+		GameObject arrows = Obj("arrows");
+		bba.arrowButton = arrows;
+		UISendMessage left = Add<UISendMessage>(Obj("arrowLeft", arrows));
+		left.target = bba.gameObject;
+		left.message = "ButtonLeft";
+		UISendMessage right = Add<UISendMessage>(Obj("arrowRight", arrows));
+		right.target = bba.gameObject;
+		right.message = "ButtonRight";
+
+		Add<CalneniaMonthLabel>(Label("month").gameObject);
+		Add<CalneniaCoinLabel>(Label("coin").gameObject);
+		Add<UILabelStaminaTime>(Label("staminaTime").gameObject);
+		GameObject hearts = Obj("stamina");
+		UISpriteStamina heartIcons = Add<UISpriteStamina>(hearts);
+		heartIcons.staminaObj = new GameObject[5];
+		for (int i = 0; i < 5; i++)
+		{
+			heartIcons.staminaObj[i] = Sprite("stamina" + i, hearts, "heart").gameObject;
+		}
+
+		GameObject coinShop = Obj("coinShop", null, false);
+		GameObject shop = Obj("shop", null, false);
+		eventStart.shopUI = shop;
+		Add<UIButtonShowSubWindow>(Obj("shopButton")).showObj = new[] { shop };
+		Add<UIBuyStamina>(Obj("buyStamina", shop)).doBuyCoinUI = coinShop;
+		UIBuyMonth monthNext = Add<UIBuyMonth>(Obj("monthNext", shop));
+		monthNext.isPlus = true;
+		monthNext.doBuyCoinUI = coinShop;
+		Add<UIBuyMonth>(Obj("monthBack", shop)).doBuyCoinUI = coinShop;
+		string[] heartModes = { "heartUp", "1", "heartDown", "0" };
+		for (int i = 0; i < 4; i += 2)
+		{
+			UIButtonSetPrefs mode = Add<UIButtonSetPrefs>(Obj(heartModes[i], shop));
+			mode.formatName = FormatName.Int;
+			mode.prefName = "UIButtonDrag_isPlus";
+			mode.pref = heartModes[i + 1];
+		}
+		bba.shopHeartGauge = new UISprite[3];
+		for (int i = 0; i < 3; i++)
+		{
+			bba.shopHeartGauge[i] = Sprite("shopGauge" + i, shop);
+			UIButtonDrag heart = Add<UIButtonDrag>(Obj("heart" + i, shop));
+			heart.charaNum = i;
+			heart.doBuyCoinUI = coinShop;
+		}
+		GameObject gachaSub = Obj("gachaSub", shop, false);
+		Add<UIButtonShowSubWindow>(Obj("gachaButton", shop)).showObj = new[] { gachaSub };
+		UIBuyGacha gacha = Add<UIBuyGacha>(Obj("gacha", gachaSub));
+		gacha.gachaSubWindow = new[] { gachaSub };
+		gacha.doBuyCoinUI = coinShop;
+		UIDelayActiveOff shopClose = Add<UIDelayActiveOff>(Obj("shopClose", shop));
+		shopClose.time = 0.2f;
+		shopClose.hideObj = shop;
+
+		CalneniaAndroidIab iab = Add<CalneniaAndroidIab>(Obj("iab"));
+		iab.nameLabels = new UILabel[3];
+		iab.priceLabels = new UILabel[3];
+		for (int i = 0; i < 3; i++)
+		{
+			iab.nameLabels[i] = Label("coinName" + i, coinShop);
+			iab.priceLabels[i] = Label("coinPrice" + i, coinShop);
+		}
+		GameObject coinShopButton = Obj("coinShopButton");
+		Add<UIButtonShowSubWindow>(coinShopButton).showObj = new[] { coinShop };
+		UISendMessage init = Add<UISendMessage>(coinShopButton);
+		init.target = iab.gameObject;
+		init.message = "init";
+		UIDelayActiveOff coinShopClose = Add<UIDelayActiveOff>(Obj("coinShopClose", coinShop));
+		coinShopClose.time = 0.2f;
+		coinShopClose.hideObj = coinShop;
+
+		UISprite soundSprite = Sprite("sound");
+		UIButtonAudioSet sound = Add<UIButtonAudioSet>(soundSprite.gameObject);
+		sound.buttonSprite = soundSprite;
+		sound.okSpriteName = "btn_sound_on";
+		sound.ngSpriteName = "btn_sound_off";
+		foreach (bool flag in new[] { true, false })
+		{
+			UIButtonSendBool notify = Add<UIButtonSendBool>(Obj(flag ? "notifyOn" : "notifyOff"));
+			notify.sendObj = stamina;
+			notify.message = "SetNotificationFlag";
+			notify.flag = flag;
+		}
+
+		GameObject nameWindow = Obj("nameWindow");
+		Add<UINameWindow>(nameWindow);
+		UILabel nameInput = Label("nameInput", nameWindow);
+		Add<UINameSave>(nameInput.gameObject).saveFlagName = "playerName";
+		GameObject nameOk = Obj("nameOk", nameWindow);
+		UISendMessage save = Add<UISendMessage>(nameOk);
+		save.target = nameInput.gameObject;
+		save.message = "SaveName";
+		UIDelayActiveOff close = Add<UIDelayActiveOff>(nameOk);
+		close.time = 0.1f;
+		close.hideObj = nameWindow;
 	}
 }
