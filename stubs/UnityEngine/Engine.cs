@@ -188,6 +188,9 @@ namespace UnityEngine
 		internal static void Wake(Component c)
 		{
 			c.awoken = true;
+			// Unity's serializer never leaves a script's public array null: an unset one is empty.
+			if (c is MonoBehaviour) foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (f.FieldType.IsArray && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 			Call(c, "Awake");
 			if (c is Behaviour b && b.enabled && c.gameObject.activeInHierarchy) Call(b, "OnEnable");
 		}

@@ -9,8 +9,15 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string nameValue;
 		internal bool destroyed;
+
+		/// <summary>A component's name is its object's.</summary>
+		public string name
+		{
+			get { Component c = this as Component; return c != null && c.gameObject != null ? c.gameObject.name : nameValue; }
+			set { Component c = this as Component; if (c != null && c.gameObject != null) c.gameObject.name = value; else nameValue = value; }
+		}
 
 		public static bool operator ==(Object a, Object b)
 		{
