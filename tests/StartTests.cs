@@ -20,6 +20,7 @@ public class StartTests : Play
 
 		Engine.Wait(3f);
 		Assert.Equal("home", Application.loadedLevelName);
+		Assert.NotNull(GameObject.Find("CalneniaHomeBba"));
 		foreach (string manager in managers) Assert.NotNull(GameObject.Find(manager));
 	}
 
