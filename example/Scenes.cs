@@ -66,6 +66,14 @@ public static class Scenes
 		return sprite;
 	}
 
+	/// <summary>A close button: hides the window time seconds after a tap.</summary>
+	static void Closer(GameObject button, float time, GameObject window)
+	{
+		UIDelayActiveOff close = Add<UIDelayActiveOff>(button);
+		close.time = time;
+		close.hideObj = window;
+	}
+
 	static void Loading()
 	{
 		Add<CalneniaCoinManager>(Obj("CalneniaCoinManager"));
@@ -179,9 +187,7 @@ public static class Scenes
 		UIBuyGacha gacha = Add<UIBuyGacha>(Obj("gacha", gachaSub));
 		gacha.gachaSubWindow = new[] { gachaSub };
 		gacha.doBuyCoinUI = coinShop;
-		UIDelayActiveOff shopClose = Add<UIDelayActiveOff>(Obj("shopClose", shop));
-		shopClose.time = 0.2f;
-		shopClose.hideObj = shop;
+		Closer(Obj("shopClose", shop), 0.2f, shop);
 
 		CalneniaAndroidIab iab = Add<CalneniaAndroidIab>(Obj("iab"));
 		iab.nameLabels = new UILabel[3];
@@ -196,9 +202,7 @@ public static class Scenes
 		UISendMessage init = Add<UISendMessage>(coinShopButton);
 		init.target = iab.gameObject;
 		init.message = "init";
-		UIDelayActiveOff coinShopClose = Add<UIDelayActiveOff>(Obj("coinShopClose", coinShop));
-		coinShopClose.time = 0.2f;
-		coinShopClose.hideObj = coinShop;
+		Closer(Obj("coinShopClose", coinShop), 0.2f, coinShop);
 
 		UISprite soundSprite = Sprite("sound");
 		UIButtonAudioSet sound = Add<UIButtonAudioSet>(soundSprite.gameObject);
@@ -221,9 +225,7 @@ public static class Scenes
 		UISendMessage save = Add<UISendMessage>(nameOk);
 		save.target = nameInput.gameObject;
 		save.message = "SaveName";
-		UIDelayActiveOff close = Add<UIDelayActiveOff>(nameOk);
-		close.time = 0.1f;
-		close.hideObj = nameWindow;
+		Closer(nameOk, 0.1f, nameWindow);
 	}
 
 	// The event scene where the novel scripts run, and the scenes its commands open: the demo and the ending.
@@ -403,7 +405,7 @@ public static class Scenes
 		monthName.labelText = new[] { "April", "May", "June", "July", "August", "September", "October",
 			"November", "December", "January", "February", "March" };
 		GUIText guiText = Add<GUIText>(Obj("guiText"));
-		guiText.text = "Calnenia";
+		guiText.text = "hello";
 		Add<UILabelCopyFromGUIText>(Label("guiCopy").gameObject).copyTextObj = guiText;
 	}
 
@@ -420,9 +422,7 @@ public static class Scenes
 		GameObject root = Obj("figureRoot", show);
 		Add<FigureZukanShow>(show).modelRootObj = root;
 		Add<FigureUIRoll>(show).root = root;
-		UIDelayActiveOff close = Add<UIDelayActiveOff>(Obj("figureShowClose", show));
-		close.time = 0.2f;
-		close.hideObj = show;
+		Closer(Obj("figureShowClose", show), 0.2f, show);
 
 		UISprite entrySprite = Sprite("figureEntry");
 		FigureZukanChild entry = Add<FigureZukanChild>(entrySprite.gameObject);

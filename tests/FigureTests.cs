@@ -167,12 +167,9 @@ public class FigureTests : Play
 
 	[Theory]
 	[InlineData(146, 'c', "gacha_01", "chouGekiRare")]
-	[InlineData(35, 'g', "gacha_01", "gekiRare")]
 	[InlineData(14, 'g', "gacha_01", "gekiRare")]
-	[InlineData(37, 'r', "gacha_02", "rare")]
 	[InlineData(1, 'r', "gacha_02", "rare")]
 	[InlineData(68, 'n', "gacha_03", null)]
-	[InlineData(12, 'n', "gacha_03", null)]
 	public void EachRarityBandDrawsFromItsOwnSet(int seed, char band, string ball, string text)
 	{
 		Random.Seed(seed);

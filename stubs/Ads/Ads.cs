@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class AdfurikunBannerAd
 {
-	public enum AndroidTransition { NORMAL, SLIDE }
+	public enum AndroidTransition { NORMAL }
 }
 
 public class AdfurikunUtility : MonoBehaviour

@@ -57,10 +57,7 @@ public class AndroidMessage
 	}
 }
 
-public class GallerySaveResult
-{
-	public bool IsSucceeded = true;
-}
+public class GallerySaveResult { }
 
 public class AndroidCamera : SA_Singleton<AndroidCamera>
 {

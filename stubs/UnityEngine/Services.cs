@@ -92,10 +92,7 @@ namespace UnityEngine
 		public static string model = "iPhone";
 	}
 
-	public class AsyncOperation
-	{
-		public bool isDone;
-	}
+	public class AsyncOperation { }
 
 	public static class Application
 	{
@@ -120,7 +117,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		public static Object Load(string path) { GameObject prefab; return Engine.prefabs.TryGetValue(path, out prefab) ? prefab : null; }
-		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}
 
 	public class ScriptableObject : Object { }

@@ -30,13 +30,12 @@ namespace UnityEngine
 	{
 		public const float Infinity = float.PositiveInfinity;
 		public static int Clamp(int value, int min, int max) { return Math.Min(Math.Max(value, min), max); }
-		public static float Clamp(float value, float min, float max) { return Math.Min(Math.Max(value, min), max); }
 	}
 
-	public enum KeyCode { None, Escape, Menu, Return, Space }
+	public enum KeyCode { None, Escape, Menu }
 	public enum QueueMode { CompleteOthers, PlayNow }
-	public enum TextureFormat { RGB24, ARGB32 }
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+	public enum TextureFormat { RGB24 }
+	public enum FullScreenMovieControlMode { CancelOnInput }
 	public enum SystemLanguage { English, Japanese }
 
 	public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
