@@ -135,8 +135,7 @@ namespace UnityEngine
 
 	public class Texture2D : Object
 	{
-		public int width, height;
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { }
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void Apply() { }
 	}
