@@ -86,8 +86,24 @@ public static class Program
 	static void Show(string name)
 	{
 		Console.WriteLine("scene " + Application.loadedLevelName);
+		if (name == null) Console.WriteLine("volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
 		foreach (GameObject root in name == null ? Engine.Roots : new[] { Active(name) }) ShowTree(root, 0);
+		if (name != null) ShowParts(Active(name));
 		foreach (var variable in Novel.StatusManager.variable.values) Console.WriteLine("variable " + variable.Key + " = " + variable.Value);
+	}
+
+	static void ShowParts(GameObject go)
+	{
+		Transform t = go.transform;
+		Console.WriteLine("position " + t.localPosition);
+		Console.WriteLine("angles " + t.localEulerAngles);
+		Console.WriteLine("scale " + t.localScale);
+		Animator animator = go.GetComponent<Animator>();
+		SkinnedMeshRenderer body = go.GetComponent<SkinnedMeshRenderer>();
+		Collider collider = go.GetComponent<Collider>();
+		if (animator != null) Console.WriteLine("Animator enabled=" + animator.enabled);
+		if (body != null) Console.WriteLine("SkinnedMeshRenderer enabled=" + body.enabled + " material=" + (body.material == null ? "none" : body.material.name));
+		if (collider != null) Console.WriteLine(collider.GetType().Name + " enabled=" + collider.enabled);
 	}
 
 	static void ShowTree(GameObject go, int depth)

@@ -147,6 +147,7 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Component
 	{
+		public bool enabled = true;
 		public Material material;
 	}
 

@@ -58,7 +58,7 @@ namespace UnityEngine
 			Application.loadedLevelName = ""; Application.dataPath = ".";
 			Application.systemLanguage = SystemLanguage.English;
 			PlayerPrefs.Open(null);
-			Random.Seed(0);
+			Random.Seed(Environment.TickCount);
 			Input.Clear();
 			Screen.width = 640; Screen.height = 1136; iPhoneSettings.model = "iPhone";
 			AudioListener.volume = 1f;
@@ -225,10 +225,15 @@ namespace UnityEngine
 			if (m != null && arg != null && !m.GetParameters()[0].ParameterType.IsInstanceOfType(arg)) m = null;
 			if (m == null) m = Find(target.GetType(), method, 0);
 			if (m == null) return null;
-			object result = m.Invoke(target, m.GetParameters().Length == 1 ? new[] { arg } : null);
+			object result;
+			// As in the engine, a script's error is logged and the rest of the frame goes on.
+			try { result = m.Invoke(target, m.GetParameters().Length == 1 ? new[] { arg } : null); }
+			catch (TargetInvocationException e) { LogError(target, e.InnerException); return null; }
 			if (method == "Start" && result is IEnumerator routine) StartRoutine((MonoBehaviour)target, routine);
 			return result;
 		}
+
+		static void LogError(Component target, Exception e) { Debug.LogError(target.GetType().Name + ": " + e.GetType().Name + ": " + e.Message); }
 
 		static MethodInfo Find(Type type, string method, int parameters)
 		{
@@ -264,7 +269,13 @@ namespace UnityEngine
 
 		static void Advance(Coroutine c)
 		{
-			if (c.owner == null || !c.owner.gameObject.activeInHierarchy || !c.routine.MoveNext()) { routines.Remove(c); c.done = true; return; }
+			bool more = false;
+			if (c.owner != null && c.owner.gameObject.activeInHierarchy)
+			{
+				try { more = c.routine.MoveNext(); }
+				catch (Exception e) { LogError(c.owner, e); }
+			}
+			if (!more) { routines.Remove(c); c.done = true; return; }
 			c.waitFor = c.routine.Current;
 			c.resumeFrame = frameCount + 1;
 			c.resumeAt = c.waitFor is WaitForSeconds w ? Time.now + w.seconds : 0;
