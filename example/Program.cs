@@ -102,7 +102,7 @@ public static class Program
 		SkinnedMeshRenderer body = go.GetComponent<SkinnedMeshRenderer>();
 		Collider collider = go.GetComponent<Collider>();
 		if (animator != null) Console.WriteLine("Animator enabled=" + animator.enabled);
-		if (body != null) Console.WriteLine("SkinnedMeshRenderer enabled=" + body.enabled + " material=" + (body.material == null ? "none" : body.material.name));
+		if (body != null) Console.WriteLine("SkinnedMeshRenderer material=" + (body.material == null ? "none" : body.material.name));
 		if (collider != null) Console.WriteLine(collider.GetType().Name + " enabled=" + collider.enabled);
 	}
 

@@ -147,7 +147,6 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Component
 	{
-		public bool enabled = true;
 		public Material material;
 	}
 
