@@ -98,6 +98,7 @@ namespace UnityEngine
 
 		static GameObject Target(string name)
 		{
+			StartNew();
 			GameObject go = GameObject.Find(name);
 			if (go == null) Debug.LogError("no active object " + name);
 			return go;
@@ -117,7 +118,7 @@ namespace UnityEngine
 			Time.now += frameTime;
 			Input.NextFrame();
 			List<Behaviour> live = Live();
-			foreach (Behaviour b in live.Where(b => !b.started)) { if (Alive(b)) { b.started = true; Call(b, "Start"); } }
+			StartNew();
 			Each(live, "FixedUpdate");
 			Each(live, "Update");
 			foreach (Pending p in invokes.ToList())
@@ -140,6 +141,8 @@ namespace UnityEngine
 		}
 
 		static List<Behaviour> Live() { return All().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Behaviour>()).Where(b => b.awoken).ToList(); }
+		/// <summary>Starts the scripts made or shown since the last frame, as the engine does before a frame's input and updates.</summary>
+		static void StartNew() { foreach (Behaviour b in Live().Where(b => !b.started)) { if (Alive(b)) { b.started = true; Call(b, "Start"); } } }
 		static bool Alive(Behaviour b) { return b != null && b.enabled && b.gameObject.activeInHierarchy; }
 		static void Each(List<Behaviour> live, string method)
 		{
