@@ -36,8 +36,11 @@ public class AdfurikunIconAd : MonoBehaviour
 
 	private void SetTag ()
 	{
+#if UNITY_IPHONE
 		iconTag = iosIconTag;
+#else
         iconTag = androidIconTag;
+#endif
 	}
 
 	private void SetPosX ()
@@ -88,10 +91,12 @@ public class AdfurikunIconAd : MonoBehaviour
 	void DisplayAd()
 	{
 		if (isDisplayOk) {
-			// The ad is added once per component; later enables only set isStarted.
+			// The ad is added once per component; later enables show it again.
 			if (!isCreated) {
 	            icon.addCustomSizeAd (iconTag, adX, adY, adW, adH, AdfurikunBannerAd.AndroidTransition.NORMAL, true);
 	            isCreated = true;
+			} else {
+	            icon.showCustomSizeAd ();
 			}
 	        isStarted = true;
 		}

@@ -129,7 +129,7 @@ public class CalneniaHomeBba : MonoBehaviour {
 				
 			}
 			//4月操作不能にする
-			if (scenarioManager.GetMonthText() == "4" && scenarioManager.GetInMonthFlag() == 1) {
+			if (scenarioManager != null && scenarioManager.GetMonthText() == "4" && scenarioManager.GetInMonthFlag() == 1) {
 				if (nowPos != 0) {
 					nowPos = 0;
 					ChangeBba(nowPos);

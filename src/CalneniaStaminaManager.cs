@@ -72,9 +72,9 @@ public class CalneniaStaminaManager : MonoBehaviour {
 			}
             
             PlayerPrefs.SetInt("staminaFlag", staminaFlag);
-            // Resets the timer to now, so the leftover part of a period is dropped; with 4000 s
-            // elapsed, the 400 s past two periods is lost.
-            PlayerPrefs.SetString("staminaTime", nowTime.ToString());
+            // Moves the timer on by the whole periods credited, so the leftover part of a period
+            // counts towards the next heart; with 4000 s elapsed, 400 s of it is kept.
+            PlayerPrefs.SetString("staminaTime", (saveTime + diffTime / spawnTime * spawnTime * 10000000).ToString());
 		}
 	}
 	
@@ -92,6 +92,7 @@ public class CalneniaStaminaManager : MonoBehaviour {
         // keeps running from the earlier save.
         if (staminaFlag == staminaMax)
 		{
+            nowTime = System.DateTime.Now.Ticks;
             PlayerPrefs.SetString("staminaTime", nowTime.ToString());
 		}
         // No check for zero here; callers must confirm at least one heart first.

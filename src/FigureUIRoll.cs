@@ -29,15 +29,13 @@ public class FigureUIRoll : MonoBehaviour {
 			isPress = false;
 		}
 		float differenceX = startX - Input.mousePosition.x;
-		// Screen.width / 320 is integer division, so a 640-wide screen gives 4 and widths under
-		// 320 give 0.
 		root.transform.eulerAngles = offset + new Vector3(0,differenceX / screenAjust,0);
 	}
 
 	// Use this for initialization
 	void Start () {
 		//X軸のスクリーンの倍率が2倍
-		screenAjust = 2 * (Screen.width / 320);
+		screenAjust = 2 * (Screen.width / 320f);
 	}
 	
 	// Update is called once per frame

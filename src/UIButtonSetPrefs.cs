@@ -32,8 +32,8 @@ public class UIButtonSetPrefs : MonoBehaviour {
 		else if (formatName == FormatName.Float) {
 			float a = 0;
 			try {
-				// Parsing follows the current culture's decimal separator.
-				a = float.Parse(pref);
+				// The pref text is read with a dot as the decimal separator, whatever the device's culture.
+				a = float.Parse(pref, System.Globalization.CultureInfo.InvariantCulture);
 				PlayerPrefs.SetFloat(prefName, a);
 			}
 			catch {}

@@ -36,7 +36,7 @@ public class UIBuyGacha : MonoBehaviour {
             GameObject.Find("wipe_root_anim").animation.Play("wipe_in");
             Invoke("GotoGacha", 0.25f);
         }
-        else
+        else if (!isClick)
         {
             doBuyCoinUI.SetActive(true);
         }

@@ -46,14 +46,12 @@ public class UIEventManager : MonoBehaviour {
         uiWarning.SetActive(true);
         Invoke("HideUI", 2f);
     }
-    /// <summary>
-    /// Only uiUp, uiUp2 and uiDown are hidden; jewel and warning stay visible after their 2
-    /// seconds.
-    /// </summary>
     void HideUI()
     {
         uiUp.SetActive(false);
         uiUp2.SetActive(false);
         uiDown.SetActive(false);
+        uiJewel.SetActive(false);
+        uiWarning.SetActive(false);
     }
 }

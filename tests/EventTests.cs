@@ -106,7 +106,7 @@ public class EventTests : Play
 		Assert.Equal("ba02_smile", Find("ba02").animation.playingClip);
 		Engine.Wait(1.1f);
 		Assert.Null(Find("eventUp2"));
-		Assert.NotNull(Find("eventWarning"));
+		Assert.Null(Find("eventWarning"));
 
 		foreach (var shown in new[] { (1, "eventUp"), (2, "eventDown") })
 		{

@@ -75,6 +75,12 @@ public class GalleryTests : Play
 		iconAd.SetActive(true);
 		Engine.Wait(0.5f);
 		Assert.Equal(1, icons());
+		Assert.False(Logged("Ads: icon ad shown"));
+		iconAd.SetActive(false);
+		Engine.Wait(0.3f);
+		iconAd.SetActive(true);
+		Engine.Wait(0.2f);
+		Assert.True(Logged("Ads: icon ad shown"));
 		Engine.LoadScene("home");
 		Engine.Frame(2);
 		Assert.Equal(1, icons());

@@ -115,9 +115,9 @@ public class HomeTests : Play
 		PlayerPrefs.SetInt("CalneniaCoinManager_coin", 4);
 		StartGame();
 		Assert.Equal(4, PlayerPrefs.GetInt("staminaFlag"));
-		Assert.InRange(DateTime.Now.Ticks - long.Parse(PlayerPrefs.GetString("staminaTime")), 0, 10 * TimeSpan.TicksPerSecond);
+		Assert.InRange(DateTime.Now.Ticks - long.Parse(PlayerPrefs.GetString("staminaTime")), 400 * TimeSpan.TicksPerSecond, 410 * TimeSpan.TicksPerSecond);
 		Engine.Wait(1f);
-		Assert.Matches("^(30:00|29:5[0-9])$", Text("staminaTime"));
+		Assert.Matches("^23:(20|1[0-9])$", Text("staminaTime"));
 		Assert.NotNull(Find("stamina3"));
 		Assert.Null(Find("stamina4"));
 
@@ -303,7 +303,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void RefillAddsWholePeriodsDropsTheRestAndStopsAtFive()
+	public void RefillAddsWholePeriodsKeepsTheRestAndStopsAtFive()
 	{
 		PlayerPrefs.SetInt("staminaFlag", 1);
 		PlayerPrefs.SetString("staminaTime", Ago(1800));
@@ -313,7 +313,7 @@ public class HomeTests : Play
 		PlayerPrefs.SetString("staminaTime", Ago(3599));
 		Engine.Frame();
 		Assert.Equal(2, stamina.GetStamina());
-		Assert.Equal("30:00", stamina.GetTimeText());
+		Assert.Equal("00:01", stamina.GetTimeText());
 		PlayerPrefs.SetString("staminaTime", Ago(100000));
 		Engine.Frame();
 		Assert.Equal(5, stamina.GetStamina());
@@ -330,7 +330,9 @@ public class HomeTests : Play
 		Engine.Pause(true);
 		Assert.Equal(new[] { 86400 }, AndroidNotificationManager.instance.scheduled.Select(n => n.seconds));
 
+		long spent = DateTime.Now.Ticks;
 		stamina.UseStamina();
+		Assert.InRange(long.Parse(PlayerPrefs.GetString("staminaTime")), spent, DateTime.Now.Ticks);
 		stamina.UseStamina();
 		PlayerPrefs.SetString("staminaTime", Ago(700));
 		Assert.Equal("18:20", stamina.GetTimeText());

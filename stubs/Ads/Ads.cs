@@ -22,6 +22,11 @@ public class AdfurikunUtility : MonoBehaviour
 	{
 		Debug.Log("Ads: icon ad hidden");
 	}
+
+	public void showCustomSizeAd()
+	{
+		Debug.Log("Ads: icon ad shown");
+	}
 }
 
 public static class TapjoyPlugin
