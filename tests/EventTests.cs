@@ -21,7 +21,7 @@ public class EventTests : Play
 	static string Variable(string name) { return Novel.StatusManager.variable.get(name); }
 
 	[Fact]
-	public void J16_AffectionCoinsAndMonthChangeOutsideTheGalleryOnly()
+	public void AffectionCoinsAndMonthChangeOutsideTheGalleryOnly()
 	{
 		PlayerPrefs.SetInt("monthNow", 11);
 		StartGame();
@@ -55,7 +55,7 @@ public class EventTests : Play
 	}
 
 	[Fact]
-	public void J17_FlagsAndVariablesAreSetAndAMissingParameterStopsTheScript()
+	public void FlagsAndVariablesAreSetAndAMissingParameterStopsTheScript()
 	{
 		PlayerPrefs.SetInt("isZukanMode", 1);
 		Scenario("alone", "[getconfession var=ok chara=1]", "[checkzukanmode var=z]");
@@ -78,7 +78,7 @@ public class EventTests : Play
 	}
 
 	[Fact]
-	public void J18_EventUiAnimationsMaterialScouterAndVideo()
+	public void EventUiAnimationsMaterialScouterAndVideo()
 	{
 		PlayerPrefs.SetInt("isZukanMode", 0);
 		Scenario("look", "[playvideo arg1=x.mp4]", "[showeventui hyouka=0]", "[showwarning]",
@@ -125,7 +125,7 @@ public class EventTests : Play
 	}
 
 	[Fact]
-	public void J19_ScenesHomeDemoAndBackEndingAndTheGalleryBackButton()
+	public void ScenesHomeDemoAndBackEndingAndTheGalleryBackButton()
 	{
 		StartGame();
 		PlayerPrefs.SetInt("isZukanMode", 0);
@@ -159,7 +159,7 @@ public class EventTests : Play
 	}
 
 	[Fact]
-	public void J20_DemoChainsQueueHandOverAndSpawn()
+	public void DemoChainsQueueHandOverAndSpawn()
 	{
 		Engine.LoadScene("demo");
 		Engine.Frame();
@@ -183,7 +183,7 @@ public class EventTests : Play
 	}
 
 	[Fact]
-	public void J21_EndingPictureCreditsShareAndHome()
+	public void EndingPictureCreditsShareAndHome()
 	{
 		StartGame();
 		string[] pictures = { "SR_tiyo", "SR_sayuri", "SR_banri", "SR_midori" };

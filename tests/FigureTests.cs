@@ -20,7 +20,7 @@ public class FigureTests : Play
 	}
 
 	[Fact]
-	public void J22_GachaSpendsFiveCoinsAndDrawsAFigureThatTurns()
+	public void GachaSpendsFiveCoinsAndDrawsAFigureThatTurns()
 	{
 		PlayerPrefs.SetInt("CalneniaCoinManager_coin", 4);
 		StartGame();
@@ -68,7 +68,7 @@ public class FigureTests : Play
 	}
 
 	[Fact]
-	public void J23_FigureGalleryShowsObtainedFiguresAndOpensThem()
+	public void FigureGalleryShowsObtainedFiguresAndOpensThem()
 	{
 		foreach (int n in new[] { 3, 10, 20, 40, 80, 119 }) PlayerPrefs.SetInt("figureGet" + n.ToString("000"), 1);
 		StartGame();
@@ -92,7 +92,7 @@ public class FigureTests : Play
 	}
 
 	[Fact]
-	public void J13_CameraModeOpensForCharactersWhoseEndingWasSeen()
+	public void CameraModeOpensForCharactersWhoseEndingWasSeen()
 	{
 		PlayerPrefs.SetInt("CameraModeManager_ok2", 1);
 		StartGame();
@@ -107,7 +107,7 @@ public class FigureTests : Play
 	}
 
 	[Fact]
-	public void J24_CameraModeClicksStepThroughTheClipsWithScouterAndTears()
+	public void CameraModeClicksStepThroughTheClipsWithScouterAndTears()
 	{
 		PlayerPrefs.SetInt("CameraModeManager_model", 3);
 		Engine.LoadScene("cameraMode");
@@ -138,7 +138,7 @@ public class FigureTests : Play
 	}
 
 	[Fact]
-	public void J25_FigureViewerRandomChangeAndItemCapture()
+	public void FigureViewerRandomChangeAndItemCapture()
 	{
 		Engine.LoadScene("figure");
 		Engine.Frame();

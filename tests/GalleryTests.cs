@@ -25,7 +25,7 @@ public class GalleryTests : Play
 	}
 
 	[Fact]
-	public void J12_GalleryShowsSavedEventsAndReplaysOneInGalleryMode()
+	public void GalleryShowsSavedEventsAndReplaysOneInGalleryMode()
 	{
 		StartGame();
 		Assert.Equal(Enumerable.Range(0, 12).Select(i => i.ToString("00")),
@@ -62,7 +62,7 @@ public class GalleryTests : Play
 	}
 
 	[Fact]
-	public void J14_LinksOpenTheirPagesAndAdsShowThroughTheirServices()
+	public void LinksOpenTheirPagesAndAdsShowThroughTheirServices()
 	{
 		Screen.width = 1080;
 		StartGame();
@@ -100,7 +100,7 @@ public class GalleryTests : Play
 	}
 
 	[Fact]
-	public void J15_HomeHelpersMenuHelpTimersAndLabels()
+	public void HomeHelpersMenuHelpTimersAndLabels()
 	{
 		StartGame();
 		foreach (var (button, clip, open) in new[] { ("menuButton", "menu_open", 1), ("menuButton", "menu_close", 0),

@@ -18,7 +18,7 @@ public class HomeTests : Play
 	static void OpenShop() { Tap("shopButton"); Engine.Wait(0.1f); }
 
 	[Fact]
-	public void J2ArrowsCycleCharactersAndAprilStepOneLocksTheFirst()
+	public void ArrowsCycleCharactersAndAprilStepOneLocksTheFirst()
 	{
 		PlayerPrefs.SetInt("inMonthFlag", 2);
 		PlayerPrefs.SetInt("CalneniaHeartManager_bbaHeart3", 60);
@@ -51,7 +51,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void J3MidoriStartsOnlyInMarchWhereTheButtonConfesses()
+	public void MidoriStartsOnlyInMarchWhereTheButtonConfesses()
 	{
 		PlayerPrefs.SetInt("monthNow", 11);
 		PlayerPrefs.SetInt("CalneniaHomeBba_nowPos", 3);
@@ -73,7 +73,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void J4StartSpendsAHeartNamesTheScenarioAndLoadsTheEvent()
+	public void StartSpendsAHeartNamesTheScenarioAndLoadsTheEvent()
 	{
 		PlayerPrefs.SetInt("playerNameIsOpen", 1);
 		PlayerPrefs.SetInt("monthNow", 2);
@@ -108,7 +108,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void J5HeartsRefillShowTimerAndIconsAndCanBeBought()
+	public void HeartsRefillShowTimerAndIconsAndCanBeBought()
 	{
 		PlayerPrefs.SetInt("staminaFlag", 2);
 		PlayerPrefs.SetString("staminaTime", Ago(4000));
@@ -138,7 +138,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void J6NotificationsFollowPauseTheSettingAndTheExitKeys()
+	public void NotificationsFollowPauseTheSettingAndTheExitKeys()
 	{
 		PlayerPrefs.SetInt("staminaFlag", 3);
 		PlayerPrefs.SetString("staminaTime", Ago(300));
@@ -173,7 +173,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void J7CoinsLabelFloorAndCoinShopPurchases()
+	public void CoinsLabelFloorAndCoinShopPurchases()
 	{
 		PlayerPrefs.SetInt("CalneniaCoinManager_coin", 3);
 		StartGame();
@@ -211,7 +211,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void J8MonthShopMovesTheMonthForFiveCoins()
+	public void MonthShopMovesTheMonthForFiveCoins()
 	{
 		PlayerPrefs.SetInt("CalneniaCoinManager_coin", 12);
 		PlayerPrefs.SetInt("monthNow", 10);
@@ -235,7 +235,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void J9AffectionShopRaisesAndLowersForTenCoins()
+	public void AffectionShopRaisesAndLowersForTenCoins()
 	{
 		PlayerPrefs.SetInt("CalneniaCoinManager_coin", 35);
 		StartGame();
@@ -262,7 +262,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void J10SoundTogglesVolumeSpriteAndTheSavedFlag()
+	public void SoundTogglesVolumeSpriteAndTheSavedFlag()
 	{
 		StartGame();
 		Assert.Equal(0.5f, AudioListener.volume);
@@ -285,7 +285,7 @@ public class HomeTests : Play
 	}
 
 	[Fact]
-	public void J11NameWindowShowsOnTheFirstVisitAndSavesTheName()
+	public void NameWindowShowsOnTheFirstVisitAndSavesTheName()
 	{
 		StartGame(nameSeen: false);
 		Engine.Wait(3f);
