@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CalneniaCoinLabel : MonoBehaviour {
 
-	CalneniaCoinManager scenario;
+	CalneniaCoinManager coinManager;
 	UILabel label;
 
 	// Use this for initialization
@@ -11,7 +11,7 @@ public class CalneniaCoinLabel : MonoBehaviour {
 		//参照設定
 		GameObject coinObj = GameObject.Find("CalneniaCoinManager");
 		if (coinObj != null) {
-			scenario = coinObj.GetComponent<CalneniaCoinManager>();
+			coinManager = coinObj.GetComponent<CalneniaCoinManager>();
 		}
 
 		label = gameObject.GetComponent<UILabel>();
@@ -23,8 +23,8 @@ public class CalneniaCoinLabel : MonoBehaviour {
 	}
 
 	public void SetLabel () {
-		if (scenario != null) {
-			label.text = scenario.GetCoin().ToString();
+		if (coinManager != null) {
+			label.text = coinManager.GetCoin().ToString();
 		}
 	}
 }

@@ -68,12 +68,12 @@ public class CalneniaHomeBba : MonoBehaviour {
 	//pos番号を受け取ってオブジェクトのON/OFFと名前表示を切り替える
 	void ChangeBba (int pos) {
 		Debug.Log("ChangeBba:"+pos);
-		foreach (HomeBBAStatus model in bbaStatus) {
-			if (System.Array.IndexOf(bbaStatus,model) == pos) {
-				model.model.SetActive(true);
-				nameLabel.text = model.name;
+		foreach (HomeBBAStatus status in bbaStatus) {
+			if (System.Array.IndexOf(bbaStatus,status) == pos) {
+				status.model.SetActive(true);
+				nameLabel.text = status.name;
 			} else {
-				model.model.SetActive(false);
+				status.model.SetActive(false);
 			}
 		}
 		//現在位置を記録

@@ -8,10 +8,7 @@ public class UIButtonAudioSet : MonoBehaviour {
     public string ngSpriteName;
     public UISprite buttonSprite;
     
-    /// <summary>
-    /// This holds the volume manager, not notifications.
-    /// </summary>
-    CalneniaVolumeManager notification;
+    CalneniaVolumeManager volumeManager;
 
 	// Use this for initialization
 	void Start () {
@@ -19,7 +16,7 @@ public class UIButtonAudioSet : MonoBehaviour {
         GameObject managerObj = GameObject.Find("CalneniaVolumeManager");
         if (null != managerObj)
         {
-            notification = managerObj.GetComponent<CalneniaVolumeManager>();
+            volumeManager = managerObj.GetComponent<CalneniaVolumeManager>();
         }
 
         SetSprite();
@@ -30,17 +27,17 @@ public class UIButtonAudioSet : MonoBehaviour {
 	}
 
     void ChangeFlag() {
-        if (null != notification)
+        if (null != volumeManager)
         {
             // Flips the stored flag and redraws the sprite.
-            if (notification.GetSoundOk())
+            if (volumeManager.GetSoundOk())
             {
-                notification.SetSoundFlag(false);
+                volumeManager.SetSoundFlag(false);
                 SetSprite();
             }
             else
             {
-                notification.SetSoundFlag(true);
+                volumeManager.SetSoundFlag(true);
                 SetSprite();
             }
         }
@@ -49,9 +46,9 @@ public class UIButtonAudioSet : MonoBehaviour {
     void SetSprite()
     {
         // Without a volume manager the sprite keeps its inspector value.
-        if (null != notification)
+        if (null != volumeManager)
         {
-            if (notification.GetSoundOk())
+            if (volumeManager.GetSoundOk())
             {
                 buttonSprite.spriteName = okSpriteName;
             }

@@ -24,15 +24,15 @@ public class UIButtonEventStart : MonoBehaviour {
         {
             stamina = managerObj.GetComponent<CalneniaStaminaManager>();
         }
-        GameObject managerObj2 = GameObject.Find("CalneniaScenarioManager");
-        if (null != managerObj2)
+        GameObject scenarioObj = GameObject.Find("CalneniaScenarioManager");
+        if (null != scenarioObj)
         {
-            scenario = managerObj2.GetComponent<CalneniaScenarioManager>();
+            scenario = scenarioObj.GetComponent<CalneniaScenarioManager>();
         }
-        GameObject managerObj3 = GameObject.Find("CalneniaHomeBba");
-        if (null != managerObj3)
+        GameObject bbaObj = GameObject.Find("CalneniaHomeBba");
+        if (null != bbaObj)
         {
-            bba = managerObj3.GetComponent<CalneniaHomeBba>();
+            bba = bbaObj.GetComponent<CalneniaHomeBba>();
         }
 	}
 	

@@ -16,10 +16,10 @@ public class UIBuyMonth : MonoBehaviour {
         {
             scenarioManager = managerObj.GetComponent<CalneniaScenarioManager>();
         }
-        GameObject managerObj2 = GameObject.Find("CalneniaCoinManager");
-        if (null != managerObj2)
+        GameObject coinManagerObj = GameObject.Find("CalneniaCoinManager");
+        if (null != coinManagerObj)
         {
-            coinManager = managerObj2.GetComponent<CalneniaCoinManager>();
+            coinManager = coinManagerObj.GetComponent<CalneniaCoinManager>();
         }
 	}
 	

@@ -15,10 +15,10 @@ public class UIBuyStamina : MonoBehaviour {
         {
             staminaManager = managerObj.GetComponent<CalneniaStaminaManager>();
         }
-        GameObject managerObj2 = GameObject.Find("CalneniaCoinManager");
-        if (null != managerObj2)
+        GameObject coinManagerObj = GameObject.Find("CalneniaCoinManager");
+        if (null != coinManagerObj)
         {
-            coinManager = managerObj2.GetComponent<CalneniaCoinManager>();
+            coinManager = coinManagerObj.GetComponent<CalneniaCoinManager>();
         }
 	}
 	

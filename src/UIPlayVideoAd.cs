@@ -9,17 +9,17 @@ public class UIPlayVideoAd : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		GameObject admobObj = GameObject.Find("calneniaTapjoy");
-		if (admobObj != null) {
-			tapjoy = admobObj.GetComponent<CalneniaTapjoy>();
+		GameObject tapjoyObj = GameObject.Find("calneniaTapjoy");
+		if (tapjoyObj != null) {
+			tapjoy = tapjoyObj.GetComponent<CalneniaTapjoy>();
 		}
 	}
 
 	void OnClick () {
-		StartCoroutine(OpenWall());
+		StartCoroutine(OpenVideo());
 	}
 
-	IEnumerator OpenWall () {
+	IEnumerator OpenVideo () {
 		// After a 0.1-second delay, the video is shown only if the Tapjoy object was found.
 		yield return new WaitForSeconds(0.1f);
 		if(tapjoy != null){

@@ -8,9 +8,9 @@ public class UITapjoyWall : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		GameObject admobObj = GameObject.Find("calneniaTapjoy");
-		if (admobObj != null) {
-			tapjoy = admobObj.GetComponent<CalneniaTapjoy>();
+		GameObject tapjoyObj = GameObject.Find("calneniaTapjoy");
+		if (tapjoyObj != null) {
+			tapjoy = tapjoyObj.GetComponent<CalneniaTapjoy>();
 		}
 	}
 
