@@ -50,7 +50,7 @@ public class CalneniaScenarioManager : MonoBehaviour {
 		inMonthFlag = 1;
 		monthNow++;
 		// After March the year wraps back to April and affection returns to its starting values.
-		if (monthNow >= 12) {
+		if (monthNow >= monthText.Length) {
 			heartManager.ResetHeart();
 			monthNow = 0;
 		}
@@ -86,7 +86,7 @@ public class CalneniaScenarioManager : MonoBehaviour {
 		
 		// The name is month_character_step; for example month "6", character 1, step 2 gives
 		// "6_1_2".
-		nextScenarioName = monthText[monthNow].ToString() + "_" + charaFlag.ToString() + "_" + inMonthFlag.ToString();
+		nextScenarioName = monthText[monthNow] + "_" + charaFlag.ToString() + "_" + inMonthFlag.ToString();
 		
 		// For characters 2 and 3, some months fall back to character 1's scenario.
 		if (charaFlag == 2) {

@@ -74,7 +74,7 @@ public class CalneniaStaminaManager : MonoBehaviour {
             PlayerPrefs.SetInt("staminaFlag", staminaFlag);
             // Moves the timer on by the whole periods credited, so the leftover part of a period
             // counts towards the next heart; with 4000 s elapsed, 400 s of it is kept.
-            PlayerPrefs.SetString("staminaTime", (saveTime + diffTime / spawnTime * spawnTime * 10000000).ToString());
+            PlayerPrefs.SetString("staminaTime", (saveTime + diffTime / spawnTime * spawnTime * TimeSpan.TicksPerSecond).ToString());
 		}
 	}
 	
@@ -82,8 +82,7 @@ public class CalneniaStaminaManager : MonoBehaviour {
 	{
 		nowTime = System.DateTime.Now.Ticks;
         saveTime = Convert.ToInt64(PlayerPrefs.GetString("staminaTime"));
-		// Ticks are 100 ns, so dividing by 10,000,000 gives whole seconds.
-		diffTime = (nowTime - saveTime) / 10000000;
+		diffTime = (nowTime - saveTime) / TimeSpan.TicksPerSecond;
 	}
 	
 	public void UseStamina()
@@ -139,7 +138,7 @@ public class CalneniaStaminaManager : MonoBehaviour {
             SetDifftime();
             // Seconds until full; e.g. 2 missing hearts at 1800 s with 300 s elapsed gives 3600 -
             // 300 = 3300.
-            retTime = (int)(staminaMax - staminaFlag) * (int)spawnTime;
+            retTime = (staminaMax - staminaFlag) * (int)spawnTime;
            
             retTime -= (int)diffTime;
         }

@@ -13,9 +13,8 @@ public class CameraModeChara : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		if(Input.GetMouseButtonDown(0)) {
-			Ray ray = new Ray();
-			RaycastHit hit = new RaycastHit();
-			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hit;
 			if (Physics.Raycast (ray.origin, ray.direction, out hit,Mathf.Infinity)) {
 				// Each tap on any collider advances to the next animation, wrapping back to the
 				// first after the last.

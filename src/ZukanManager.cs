@@ -28,7 +28,7 @@ public class ZukanManager : MonoBehaviour {
     {
         Debug.Log("ZukanCreate");
         int goodEvent = 0;
-        for (int i = 0; i < 12; i++) {
+        for (int i = 0; i < monthList.Length; i++) {
             GameObject eventObj = NGUITools.AddChild(gridObj.gameObject, listObj);
             eventObj.name = i.ToString("00");
             ZukanChildSet set = eventObj.GetComponent<ZukanChildSet>();
@@ -41,7 +41,7 @@ public class ZukanManager : MonoBehaviour {
 
         float compText = 0f;
         if (0 != goodEvent) {
-            compText = (float)goodEvent / zukanMax;
+            compText = goodEvent / zukanMax;
         }
         Debug.Log("compText:" + compText.ToString());
         

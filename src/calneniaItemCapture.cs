@@ -10,9 +10,6 @@ public class calneniaItemCapture : MonoBehaviour {
 
 	// Use this for initialization
 	IEnumerator Start () {
-        int width = Screen.width;
-        int height = Screen.height;
-
         foreach (GameObject tmpObj in captureItems) {
             tmpObj.SetActive(true);
             Application.CaptureScreenshot(tmpObj.name + ".png");
