@@ -18,7 +18,7 @@ public class EventTests : Play
 		Find("novel").GetComponent<Novel.GameManager>().loadScenario(scenario);
 	}
 
-	static string Variable(string name) { return Novel.StatusManager.variable.get(name); }
+	static string Variable(string name) { return Novel.StatusManager.variable.values[name]; }
 
 	[Fact]
 	public void AffectionCoinsAndMonthChangeOutsideTheGalleryOnly()
@@ -151,7 +151,6 @@ public class EventTests : Play
 		Assert.Equal(0, PlayerPrefs.GetInt("CameraModeManager_ok3"));
 		Assert.Equal(2, PlayerPrefs.GetInt("EndingPicture"));
 
-		PlayerPrefs.SetInt("isZukanMode", 1);
 		Scenario("talk", "Hello.");
 		RunEvent("talk");
 		Tap("backButton");

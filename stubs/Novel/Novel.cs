@@ -23,7 +23,6 @@ namespace Novel
 		public readonly Dictionary<string, string> values = new Dictionary<string, string>();
 
 		public void set(string name, string value) { values[name] = value; }
-		public string get(string name) { string value; return values.TryGetValue(name, out value) ? value : ""; }
 	}
 
 	public static class StatusManager

@@ -71,7 +71,7 @@ namespace UnityEngine
 
 		public void PlayQueued(string animationName, QueueMode mode = QueueMode.CompleteOthers)
 		{
-			if (current == null || mode == QueueMode.PlayNow) Play(animationName);
+			if (current == null) Play(animationName);
 			else queue.Add(animationName);
 		}
 

@@ -33,7 +33,7 @@ namespace UnityEngine
 	}
 
 	public enum KeyCode { None, Escape, Menu }
-	public enum QueueMode { CompleteOthers, PlayNow }
+	public enum QueueMode { CompleteOthers }
 	public enum TextureFormat { RGB24 }
 	public enum FullScreenMovieControlMode { CancelOnInput }
 	public enum SystemLanguage { English, Japanese }
